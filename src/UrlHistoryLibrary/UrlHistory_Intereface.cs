@@ -1,0 +1,16 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace UrlHistoryLibrary
+{
+    /// <summary>
+    /// The GUID and method order must match the COM interface vtable; ClearHistory follows the
+    /// inherited methods.
+    /// </summary>
+    [ComImport, Guid("AFA0DC11-C313-11D0-831A-00C04FD5AE38"), 
+	InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IUrlHistoryStg2 : IUrlHistoryStg
+	{
+		void ClearHistory();
+	}
+}
