@@ -13,4 +13,10 @@ namespace UrlHistoryLibrary
 	{
 		void ClearHistory();
 	}
+
+	[ComImport, Guid("3C374A41-BAE4-11CF-BF7D-00AA006946EE"),
+	InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IUrlHistoryStg
+	{
+	}
 }

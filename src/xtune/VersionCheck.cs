@@ -1,0 +1,7 @@
+namespace xtune
+{
+	public class VersionCheck
+	{
+		public static int valChkver = 1;
+	}
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using SystemLib;
+using Xunit;
+
+namespace xtune.Tests
+{
+	public class FormTests
+	{
+		[Fact]
+		public void SettingDialogSavesItsThreeBoxes()
+		{
+			Helpers.KeepConfig(() =>
+			{
+				foreach (int on in new int[] { 1, 0 })
+				{
+					VersionCheck.valChkver = 1 - on;
+					SafePrivacy.valClearPrivacy = 1 - on;
+					ApplicationSettings.CHK_STARTUP = 1 - on;
+					using (frmSetting form = new frmSetting())
+					{
+						form.Show();
+						Helpers.Field<CheckBox>(form, "chkChkver").Checked = on == 1;
+						Helpers.Field<CheckBox>(form, "chkClearPrivacy").Checked = on == 1;
+						Helpers.Field<CheckBox>(form, "chkStartUp").Checked = on == 1;
+						Helpers.Field<Button>(form, "cmdSet").PerformClick();
+					}
+
+					Assert.Equal(on, VersionCheck.valChkver);
+					Assert.Equal(on, SafePrivacy.valClearPrivacy);
+					Assert.Equal(on, ApplicationSettings.CHK_STARTUP);
+					using (RegistryKey run = Registry.CurrentUser.OpenSubKey(ApplicationSettingsTests.RunKey))
+					{
+						Assert.Equal(on == 1, run.GetValue("X-TUNE") != null);
+					}
+					Assert.Equal(on.ToString(), Helpers.ConfigValue("valChkver"));
+					Assert.Equal(on.ToString(), Helpers.ConfigValue("valClearPrivacy"));
+				}
+			});
+		}
+
+		[Fact]
+		public void ReadmeOkSavesFirstRun()
+		{
+			Helpers.KeepConfig(() =>
+			{
+				ApplicationSettings.valFirstRun = 0;
+				using (frmReadme form = new frmReadme())
+				{
+					form.Show();
+					Helpers.Field<Button>(form, "cmdOK").PerformClick();
+				}
+				Assert.Equal("1", Helpers.ConfigValue("valFirstRun"));
+			});
+		}
+
+		[Fact]
+		public void InetSettingDialogShowsAndWritesTheRegistry()
+		{
+			ApplicationSettings.platID = PlatformID.Win32NT;
+			MTUSetting before = new MTUSetting();
+			before.MaxMTU = 1400;
+			before.DNSCacheTime = 86400;
+			before.SetSetting();
+
+			using (frmInetSetting form = new frmInetSetting())
+			{
+				form.Show();
+				Assert.Equal(1400m, Helpers.Field<NumericUpDown>(form, "nudMaxMTU").Value);
+				Assert.True(Helpers.Field<RadioButton>(form, "rdoDNSCacheTime_day").Checked);
+
+				Helpers.Field<NumericUpDown>(form, "nudMaxMTU").Value = 1300;
+				Helpers.Field<NumericUpDown>(form, "nudTCPWindowSize").Value = 64240;
+				Helpers.Field<CheckBox>(form, "chkWindowScaling").Checked = true;
+				Helpers.Field<RadioButton>(form, "rdoDNSCacheTime_custom").Checked = true;
+				Helpers.Field<NumericUpDown>(form, "nudDNSCacheTime").Value = 30;
+				Helpers.Field<NumericUpDown>(form, "nudMaxConnections").Value = 10;
+				Helpers.Field<Button>(form, "cmdSet").PerformClick();
+			}
+
+			MTUSetting after = new MTUSetting();
+			after.LoadSetting();
+			Assert.Equal(1300, after.MaxMTU);
+			Assert.Equal(64240, after.TCPWindowsSize);
+			Assert.Equal(1, after.Tcp1323Opts);
+			Assert.Equal(30, after.DNSCacheTime);
+			Assert.Equal(10, after.MaxConnections);
+
+			after.SetDefault();
+			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters"))
+			{
+				Assert.Null(key.GetValue("TcpWindowSize"));
+			}
+			MTUSetting reset = new MTUSetting();
+			reset.MaxMTU = 0;
+			reset.LoadSetting();
+			Assert.Equal(1500, reset.MaxMTU);
+		}
+	}
+}
