@@ -56,6 +56,35 @@ namespace xtune.Tests
 		}
 
 		[Fact]
+		public void MainWindowShowsFiguresAndClearsWhatIsChecked()
+		{
+			ApplicationSettings.platID = PlatformID.Win32NT;
+			string dir = PrivacyTests.MakeWinstub();
+			Helpers.KeepConfig(() =>
+			{
+				using (frmMain form = new frmMain())
+				{
+					form.Show();
+					Assert.DoesNotMatch("^0 / 0 MB$", Helpers.Field<Label>(form, "lblPhys").Text);
+					Helpers.Field<CheckBox>(form, "chkClearRecentDocs").Checked = true;
+					Helpers.Field<CheckBox>(form, "chkEmptyRecycle").Checked = false;
+					Helpers.Field<CheckBox>(form, "chkDelIEHistory").Checked = false;
+					Helpers.Field<CheckBox>(form, "chkDelIETempFile").Checked = true;
+					Helpers.Field<CheckBox>(form, "chkDelIECookie").Checked = false;
+					Helpers.Field<CheckBox>(form, "chkDelIEVisited").Checked = false;
+					Helpers.AnswerMessageBox();
+					Helpers.Field<Button>(form, "cmdClearPrivacy").PerformClick();
+				}
+				Assert.False(PrivacyTests.Has(dir, "Recent", "doc.lnk"));
+				Assert.True(PrivacyTests.Has(dir, "RecycleBin", "folder"));
+				Assert.False(PrivacyTests.Has(dir, "Cache", "temp"));
+				Assert.True(PrivacyTests.Has(dir, "Cache", "visited"));
+				Assert.Equal("0", Helpers.ConfigValue("valEmptyRecycle"));
+				Assert.Equal("1", Helpers.ConfigValue("valDelIETempFile"));
+			});
+		}
+
+		[Fact]
 		public void InetSettingDialogShowsAndWritesTheRegistry()
 		{
 			ApplicationSettings.platID = PlatformID.Win32NT;

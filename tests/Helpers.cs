@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using Xunit;
 
@@ -45,6 +46,30 @@ namespace xtune.Tests
 		public static T Field<T>(object obj, string name)
 		{
 			return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+		}
+	
+
+		/// <summary>
+		/// Answers the next message box with its default button, so that a handler that ends in
+		/// MessageBox.Show returns.
+		/// </summary>
+		public static void AnswerMessageBox()
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.Modal && form.AcceptButton != null)
+					{
+						timer.Stop();
+						form.AcceptButton.PerformClick();
+						return;
+					}
+				}
+			};
+			timer.Start();
 		}
 	}
 }

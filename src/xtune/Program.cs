@@ -11,6 +11,10 @@ namespace xtune
 			ApplicationSettings objSetting = new ApplicationSettings();
 			objSetting.LoadSettings();
 			objSetting.FirstRunInstallation();
+			if (SystemLib.SafePrivacy.valClearPrivacy == 1)
+			{
+				new SystemLib.SafePrivacy().ClearPrivacy();
+			}
 			Application.Run(new frmMain());
 		}
 	}
