@@ -126,5 +126,34 @@ namespace xtune.Tests
 			reset.LoadSetting();
 			Assert.Equal(1500, reset.MaxMTU);
 		}
+	
+
+		[Fact]
+		public void SystemSettingDialogWritesWhatItShows()
+		{
+			ApplicationSettings.platID = PlatformID.Win32NT;
+			new SystemSetting().SetDefault();
+			using (frmSystemSetting form = new frmSystemSetting())
+			{
+				form.Show();
+				Assert.True(Helpers.Field<CheckBox>(form, "chkBootOptimizeFunction").Checked);
+				Helpers.Field<CheckBox>(form, "chkAlwaysUnloadDLL").Checked = true;
+				Helpers.Field<CheckBox>(form, "chkLinkResolveIgnoreLinkInfo").Checked = true;
+				Helpers.Field<CheckBox>(form, "chkDisablePagingExecutive").Checked = true;
+				Helpers.Field<CheckBox>(form, "chkBootOptimizeFunction").Checked = false;
+				Helpers.Field<NumericUpDown>(form, "nudSecondLevelDataCache").Value = 512;
+				Helpers.Field<NumericUpDown>(form, "nudIoPageLockLimit").Value = int.MaxValue;
+				Helpers.Field<Button>(form, "cmdSet").PerformClick();
+			}
+
+			SystemSetting after = new SystemSetting();
+			after.LoadSetting();
+			Assert.Equal(1, after.AlwaysUnloadDLL);
+			Assert.Equal(1, after.LinkResolveIgnoreLinkInfo);
+			Assert.Equal(1, after.DisablePagingExecutive);
+			Assert.Equal("N", after.BootOptimizeFunction);
+			Assert.Equal(512, after.SecondLevelDataCache);
+			Assert.Equal(int.MaxValue, after.IoPageLockLimit);
+		}
 	}
 }

@@ -8,6 +8,7 @@ namespace xtune
 	public class frmMain : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Button cmdInetSetting;
+		private System.Windows.Forms.Button cmdSystemSetting;
 		private System.Windows.Forms.Button cmdSetting;
 		private System.Windows.Forms.Button cmdExit;
 		private System.Windows.Forms.GroupBox grpStatus;
@@ -56,6 +57,7 @@ namespace xtune
 		{
 			this.components = new System.ComponentModel.Container();
 			this.cmdInetSetting = new System.Windows.Forms.Button();
+			this.cmdSystemSetting = new System.Windows.Forms.Button();
 			this.cmdSetting = new System.Windows.Forms.Button();
 			this.cmdExit = new System.Windows.Forms.Button();
 			this.grpStatus = new System.Windows.Forms.GroupBox();
@@ -89,21 +91,30 @@ namespace xtune
 			this.cmdInetSetting.Text = "インターネット高速化";
 			this.cmdInetSetting.Click += new System.EventHandler(this.cmdInetSetting_Click);
 			// 
+			// cmdSystemSetting
+			// 
+			this.cmdSystemSetting.Location = new System.Drawing.Point(8, 40);
+			this.cmdSystemSetting.Name = "cmdSystemSetting";
+			this.cmdSystemSetting.Size = new System.Drawing.Size(160, 24);
+			this.cmdSystemSetting.TabIndex = 1;
+			this.cmdSystemSetting.Text = "システム高速化";
+			this.cmdSystemSetting.Click += new System.EventHandler(this.cmdSystemSetting_Click);
+			// 
 			// cmdSetting
 			// 
-			this.cmdSetting.Location = new System.Drawing.Point(8, 40);
+			this.cmdSetting.Location = new System.Drawing.Point(8, 72);
 			this.cmdSetting.Name = "cmdSetting";
 			this.cmdSetting.Size = new System.Drawing.Size(160, 24);
-			this.cmdSetting.TabIndex = 1;
+			this.cmdSetting.TabIndex = 2;
 			this.cmdSetting.Text = "設定";
 			this.cmdSetting.Click += new System.EventHandler(this.cmdSetting_Click);
 			// 
 			// cmdExit
 			// 
-			this.cmdExit.Location = new System.Drawing.Point(8, 72);
+			this.cmdExit.Location = new System.Drawing.Point(8, 104);
 			this.cmdExit.Name = "cmdExit";
 			this.cmdExit.Size = new System.Drawing.Size(160, 24);
-			this.cmdExit.TabIndex = 2;
+			this.cmdExit.TabIndex = 3;
 			this.cmdExit.Text = "終了";
 			this.cmdExit.Click += new System.EventHandler(this.cmdExit_Click);
 			// 
@@ -270,6 +281,7 @@ namespace xtune
 			this.Controls.Add(this.grpStatus);
 			this.Controls.Add(this.cmdExit);
 			this.Controls.Add(this.cmdSetting);
+			this.Controls.Add(this.cmdSystemSetting);
 			this.Controls.Add(this.cmdInetSetting);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
@@ -335,6 +347,13 @@ namespace xtune
 		private void cmdInetSetting_Click(object sender, System.EventArgs e)
 		{
 			frmInetSetting objForm = new frmInetSetting();
+			objForm.ShowDialog(this);
+			objForm.Dispose();
+		}
+
+		private void cmdSystemSetting_Click(object sender, System.EventArgs e)
+		{
+			frmSystemSetting objForm = new frmSystemSetting();
 			objForm.ShowDialog(this);
 			objForm.Dispose();
 		}
