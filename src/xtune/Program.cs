@@ -11,6 +11,10 @@ namespace xtune
 			ApplicationSettings objSetting = new ApplicationSettings();
 			objSetting.LoadSettings();
 			objSetting.FirstRunInstallation();
+			if (VersionCheck.valChkver == 1 && VersionCheck.CheckVersion())
+			{
+				MessageBox.Show("新しいバージョンが公開されています。\r\n" + ApplicationSettings.MYWEB, "バージョンチェック");
+			}
 			if (SystemLib.SafePrivacy.valClearPrivacy == 1)
 			{
 				new SystemLib.SafePrivacy().ClearPrivacy();
