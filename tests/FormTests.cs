@@ -105,6 +105,9 @@ namespace xtune.Tests
 				Helpers.Field<RadioButton>(form, "rdoDNSCacheTime_custom").Checked = true;
 				Helpers.Field<NumericUpDown>(form, "nudDNSCacheTime").Value = 30;
 				Helpers.Field<NumericUpDown>(form, "nudMaxConnections").Value = 10;
+				Helpers.Field<NumericUpDown>(form, "nudLargeBufferSize").Value = 8192;
+				Helpers.Field<NumericUpDown>(form, "nudMidiumBufferSize").Value = 3008;
+				Helpers.Field<NumericUpDown>(form, "nudSmallBufferSize").Value = 256;
 				Helpers.Field<Button>(form, "cmdSet").PerformClick();
 			}
 
@@ -115,6 +118,9 @@ namespace xtune.Tests
 			Assert.Equal(1, after.Tcp1323Opts);
 			Assert.Equal(30, after.DNSCacheTime);
 			Assert.Equal(10, after.MaxConnections);
+			Assert.Equal(8192, after.LargeBufferSize);
+			Assert.Equal(3008, after.MediumBufferSize);
+			Assert.Equal(256, after.SmallBufferSize);
 
 			after.SetDefault();
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters"))

@@ -113,7 +113,7 @@ namespace SystemLib {
 								this.MaxMTU = int.Parse(_val1);
 								string _val2 = _reg.GetValue("DefaultRcvWindow" , 8192).ToString();
 								this.DefaultReceiveWindow = int.Parse(_val2);
-								string _val3 = _reg.GetValue("TcpWindowSize" , 8760).ToString();
+								string _val3 = _reg.GetValue("TCPWindowsSize" , 8760).ToString();
 								this.TCPWindowsSize = int.Parse(_val3);
 								string _val4 = _reg.GetValue("DefaultTTL" , 128 ).ToString();
 								this.DefaultTTL = int.Parse(_val4);

@@ -843,6 +843,9 @@ namespace xtune
 			objMTUSetting.DefaultTTL = (int) nudDefaultTTL.Value;
 			objMTUSetting.DefaultReceiveWindow = (int) nudDefaultReceiveWindow.Value;
 			objMTUSetting.DefaultSendWindow = (int) nudDefaultSendWindow.Value;
+			objMTUSetting.LargeBufferSize = (int) nudLargeBufferSize.Value;
+			objMTUSetting.MediumBufferSize = (int) nudMidiumBufferSize.Value;
+			objMTUSetting.SmallBufferSize = (int) nudSmallBufferSize.Value;
 			objMTUSetting.SmallMediumLarge = (int) nudSmallMediumLarge.Value;
 			// RefMTUSetting always checks exactly one radio in each group, so one branch here
 			// always assigns a value.
