@@ -45,9 +45,10 @@ namespace xtune.Tests
 			new ApplicationSettings().LoadSettings();
 
 			Assert.Equal(1, ApplicationSettings.CHK_STARTUP);
-			using (RegistryKey run = Registry.CurrentUser.OpenSubKey(RunKey))
+			using (RegistryKey run = Registry.CurrentUser.OpenSubKey(RunKey, true))
 			{
 				Assert.Equal(Path.GetDirectoryName(Helpers.ConfigPath) + "\\xtune.exe", run.GetValue("X-TUNE"));
+				run.DeleteValue("X-TUNE");
 			}
 		}
 	}
