@@ -103,6 +103,12 @@ int FindNextUrlCacheEntryA(void *handle, void *info, unsigned int *size)
 	return next_entry((struct cache_find *)handle, info, size);
 }
 
+int FindCloseUrlCache(void *handle)
+{
+	free_find((struct cache_find *)handle);
+	return 1;
+}
+
 int DeleteUrlCacheEntryA(const char *urlName)
 {
 	char cache[PATH_MAX], path[PATH_MAX], url[PATH_MAX];

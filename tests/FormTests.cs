@@ -88,6 +88,8 @@ namespace xtune.Tests
 		public void InetSettingDialogShowsAndWritesTheRegistry()
 		{
 			ApplicationSettings.platID = PlatformID.Win32NT;
+			string adapter = @"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces\{5B1F0C2E-8A41-4C3D-9E77-2D6A3F10B9C4}";
+			Registry.LocalMachine.CreateSubKey(adapter).Close();
 			MTUSetting before = new MTUSetting();
 			before.MaxMTU = 1400;
 			before.DNSCacheTime = 86400;
@@ -121,6 +123,10 @@ namespace xtune.Tests
 			Assert.Equal(8192, after.LargeBufferSize);
 			Assert.Equal(3008, after.MediumBufferSize);
 			Assert.Equal(256, after.SmallBufferSize);
+			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(adapter))
+			{
+				Assert.Equal(1300, key.GetValue("MTU"));
+			}
 
 			after.SetDefault();
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters"))

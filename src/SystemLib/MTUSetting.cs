@@ -152,7 +152,14 @@ namespace SystemLib {
 							RegistryKey _reg = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces",false);
 							if (_reg != null) {	
 //My Computer.LOCAL_MACHINE.SYSTEM.CurrentControlSet.Services.Tcpip.Parameters.Interfaces [key]
-								this.MaxMTU = (int)_reg.GetValue("MTU" , 1500);
+								// MTU is kept under each adapter's own key; SetSetting gives them all
+								// the same value.
+								this.MaxMTU = 1500;
+								foreach (string _name in _reg.GetSubKeyNames()) {
+									RegistryKey _if = _reg.OpenSubKey(_name, false);
+									this.MaxMTU = (int)_if.GetValue("MTU" , this.MaxMTU);
+									_if.Close();
+								}
 								_reg.Close();
 							}
                            
@@ -209,9 +216,8 @@ namespace SystemLib {
 
 		public void SetSetting()
 		{
-			// Any exception is swallowed. Keys written before the failure keep their new values
-			// and later ones are not written, so a failure can leave a partial update with no
-			// message.
+			// Keys written before a failure keep their new values and later ones are not written;
+			// the message is shown to the user.
 			try
 			{
 				// On any platform other than these two cases, nothing is written.
@@ -323,8 +329,13 @@ namespace SystemLib {
 							RegistryKey _reg1 = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces");
 							if (_reg1 != null) {	
 								// Int arguments are stored as DWORDs, which is the type the NT
-								// branch of LoadSetting expects when it casts.
-								_reg1.SetValue("MTU" , this.MaxMTU);
+								// branch of LoadSetting expects when it casts. The system reads MTU
+								// from each adapter's key, so every adapter gets it.
+								foreach (string _name in _reg1.GetSubKeyNames()) {
+									RegistryKey _if = _reg1.CreateSubKey(_name);
+									_if.SetValue("MTU" , this.MaxMTU);
+									_if.Close();
+								}
 								_reg1.Close();
 							}
                            
@@ -372,8 +383,9 @@ namespace SystemLib {
 						}
 				}
 			}
-			catch
+			catch(Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -383,8 +395,8 @@ namespace SystemLib {
 		/// </summary>
 		public void SetDefault()
 		{
-			// Failures such as denied write access are swallowed. Values deleted before the
-			// failure stay deleted.
+			// On a failure such as denied write access the message is shown to the user. Values
+			// deleted before the failure stay deleted.
 			try 
 			{
 				switch(xtune.ApplicationSettings.platID) {
@@ -477,7 +489,11 @@ namespace SystemLib {
 						{
 							RegistryKey _reg1 = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces" , true);
 							if (_reg1 != null) {	
-								_reg1.DeleteValue("MTU", false);
+								foreach (string _name in _reg1.GetSubKeyNames()) {
+									RegistryKey _if = _reg1.OpenSubKey(_name, true);
+									_if.DeleteValue("MTU", false);
+									_if.Close();
+								}
 								_reg1.Close();
 							}
                            
@@ -525,8 +541,9 @@ namespace SystemLib {
 						}
 				}
 			}
-			catch
+			catch(Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 	}

@@ -53,6 +53,9 @@ namespace SystemLib
 		[DllImport("wininet", EntryPoint = "DeleteUrlCacheEntryA", CharSet = CharSet.Auto, SetLastError = true)]
 		private static extern bool DeleteUrlCacheEntry(IntPtr lpszUrlName);
 
+		[DllImport("wininet", EntryPoint = "FindCloseUrlCache", CharSet = CharSet.Auto, SetLastError = true)]
+		private static extern bool FindCloseUrlCache(IntPtr hEnumHandle);
+
 		public SafePrivacy()
 		{
 			urlHistory = new UrlHistoryWrapperClass();
@@ -137,6 +140,10 @@ namespace SystemLib
 			}
 			finally
 			{
+				if (hEnum != IntPtr.Zero)
+				{
+					FindCloseUrlCache(hEnum);
+				}
 				Marshal.FreeHGlobal(buffer);
 			}
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using xtune;
 
@@ -127,7 +128,7 @@ namespace SystemLib
 
 		/// <summary>
 		/// Writes under HKEY_LOCAL_MACHINE need administrator rights; without them the first write
-		/// throws and nothing after it is written, with no error reported.
+		/// throws, nothing after it is written and the message is shown to the user.
 		/// </summary>
 		public void SetSetting()
 		{
@@ -183,9 +184,9 @@ namespace SystemLib
 				}
 				#endregion
 			}
-			catch
+			catch(Exception ex)
 			{
-
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -247,9 +248,9 @@ namespace SystemLib
 				}
 				#endregion
 			}
-			catch
+			catch(Exception ex)
 			{
-
+				MessageBox.Show(ex.Message);
 			}
 		}
 
