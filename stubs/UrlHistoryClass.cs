@@ -7,6 +7,14 @@ namespace UrlHistoryLibrary
 {
 	public class UrlHistoryClass : IUrlHistoryStg2
 	{
+		// The program calls only ClearHistory; the other members are here for the interface.
+		public void AddUrl(string pocsUrl, string pocsTitle, int dwFlags) { throw new NotImplementedException(); }
+		public void DeleteUrl(string pocsUrl, int dwFlags) { throw new NotImplementedException(); }
+		public void QueryUrl(string pocsUrl, int dwFlags, IntPtr lpSTATURL) { throw new NotImplementedException(); }
+		public void BindToObject(string pocsUrl, ref Guid riid, out object ppvOut) { throw new NotImplementedException(); }
+		public object EnumUrls() { throw new NotImplementedException(); }
+		public void AddUrlAndNotify(string pocsUrl, string pocsTitle, int dwFlags, bool fWriteHistory, object poctNotify, object punkISFolder) { throw new NotImplementedException(); }
+
 		public void ClearHistory()
 		{
 			string dir = Environment.GetEnvironmentVariable("WINSTUB_DIR");

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using SystemLib;
+using UrlHistoryLibrary;
 using Xunit;
 
 namespace xtune.Tests
@@ -62,6 +64,8 @@ namespace xtune.Tests
 			Assert.False(Has(dir, "RecycleBin", "folder"));
 			Assert.False(Has(dir, "History", "index.dat"));
 			Assert.True(Directory.Exists(Path.Combine(dir, "History")));
+			// On Windows the call goes through the tenth slot of the native vtable.
+			Assert.Equal(9, Marshal.GetComSlotForMethodInfo(typeof(IUrlHistoryStg2).GetMethod("ClearHistory")));
 			Assert.False(Has(dir, "Cache", "temp"));
 			Assert.True(Has(dir, "Cache", "cookie"));
 			Assert.True(Has(dir, "Cache", "visited"));

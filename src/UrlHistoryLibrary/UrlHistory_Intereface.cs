@@ -11,6 +11,16 @@ namespace UrlHistoryLibrary
 	InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IUrlHistoryStg2 : IUrlHistoryStg
 	{
+		// IUrlHistoryStg's methods are declared here, in their vtable order, so that the two
+		// methods of this interface take the slots after them.
+		void AddUrl([MarshalAs(UnmanagedType.LPWStr)] string pocsUrl, [MarshalAs(UnmanagedType.LPWStr)] string pocsTitle, int dwFlags);
+		void DeleteUrl([MarshalAs(UnmanagedType.LPWStr)] string pocsUrl, int dwFlags);
+		void QueryUrl([MarshalAs(UnmanagedType.LPWStr)] string pocsUrl, int dwFlags, IntPtr lpSTATURL);
+		void BindToObject([MarshalAs(UnmanagedType.LPWStr)] string pocsUrl, ref Guid riid, [MarshalAs(UnmanagedType.IUnknown)] out object ppvOut);
+		[return: MarshalAs(UnmanagedType.IUnknown)]
+		object EnumUrls();
+
+		void AddUrlAndNotify([MarshalAs(UnmanagedType.LPWStr)] string pocsUrl, [MarshalAs(UnmanagedType.LPWStr)] string pocsTitle, int dwFlags, bool fWriteHistory, [MarshalAs(UnmanagedType.IUnknown)] object poctNotify, [MarshalAs(UnmanagedType.IUnknown)] object punkISFolder);
 		void ClearHistory();
 	}
 
