@@ -127,6 +127,13 @@ namespace xtune.Tests
 			{
 				Assert.Equal(1300, key.GetValue("MTU"));
 			}
+			after.DNSCacheTime = 3600;
+			after.SetSetting();
+			using (frmInetSetting form = new frmInetSetting())
+			{
+				form.Show();
+				Assert.Equal(3600m, Helpers.Field<NumericUpDown>(form, "nudDNSCacheTime").Value);
+			}
 
 			after.SetDefault();
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters"))

@@ -106,8 +106,8 @@ namespace xtune
 					{
 						continue;
 					}
-					// An <add> without a key or value attribute throws here, and the empty catch
-					// drops the whole save with the registry already changed.
+					// An <add> without a key or value attribute throws here, and the catch
+					// shows the message with the registry already changed and nothing saved.
 					string key = node.Attributes.GetNamedItem("key").Value;
 					string value = GetSettingValue(key);
 					if (value != null)
@@ -117,8 +117,9 @@ namespace xtune
 				}
 				doc.Save(appConfigPath);
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 

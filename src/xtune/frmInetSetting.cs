@@ -601,7 +601,7 @@ namespace xtune
 			// 
 			this.nudDNSCacheTime.Location = new System.Drawing.Point(272, 16);
 			this.nudDNSCacheTime.Maximum = new System.Decimal(new int[] {
-													50,
+													2147483647,
 													0,
 													0,
 													0});
@@ -836,8 +836,7 @@ namespace xtune
 		{
 			SystemLib.MTUSetting objMTUSetting = new SystemLib.MTUSetting();
 			
-			// The decimal-to-int casts fit because every NumericUpDown here is capped at 999999 or
-			// lower.
+			// The decimal-to-int casts fit because no NumericUpDown here goes above int.MaxValue.
 			objMTUSetting.MaxMTU = (int) nudMaxMTU.Value;
 			objMTUSetting.TCPWindowsSize = (int) nudTCPWindowSize.Value;
 			objMTUSetting.DefaultTTL = (int) nudDefaultTTL.Value;
