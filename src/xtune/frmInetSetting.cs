@@ -893,9 +893,9 @@ namespace xtune
 			if (rdoDNSCacheTime_disable.Checked == true)
 				objMTUSetting.DNSCacheTime = 1;
 			else if (rdoDNSCacheTime_day.Checked == true)
-				objMTUSetting.DNSCacheTime = (int) 60 * 60 * 24;
+				objMTUSetting.DNSCacheTime = 60 * 60 * 24;
 			else if (rdoDNSCacheTime_week.Checked == true)
-				objMTUSetting.DNSCacheTime = (int) 60 * 60 * 24 * 7;
+				objMTUSetting.DNSCacheTime = 60 * 60 * 24 * 7;
 			else if (rdoDNSCacheTime_custom.Checked == true)
 				objMTUSetting.DNSCacheTime = (int) nudDNSCacheTime.Value;
 			objMTUSetting.MaxConnections = (int) nudMaxConnections.Value;
@@ -910,15 +910,15 @@ namespace xtune
 		{
 			SystemLib.MTUSetting objMTUSetting = new SystemLib.MTUSetting();
 			objMTUSetting.LoadSetting();
-			nudMaxMTU.Value = (decimal) objMTUSetting.MaxMTU;
-			nudTCPWindowSize.Value = (decimal) objMTUSetting.TCPWindowsSize;
-			nudDefaultTTL.Value = (decimal) objMTUSetting.DefaultTTL;
-			nudDefaultReceiveWindow.Value = (decimal) objMTUSetting.DefaultReceiveWindow;
-			nudDefaultSendWindow.Value = (decimal) objMTUSetting.DefaultSendWindow;
-			nudLargeBufferSize.Value = (decimal) objMTUSetting.LargeBufferSize;
-			nudMidiumBufferSize.Value = (decimal) objMTUSetting.MediumBufferSize;
-			nudSmallBufferSize.Value = (decimal) objMTUSetting.SmallBufferSize;
-			nudSmallMediumLarge.Value = (decimal) objMTUSetting.SmallMediumLarge;
+			nudMaxMTU.Value = objMTUSetting.MaxMTU;
+			nudTCPWindowSize.Value = objMTUSetting.TCPWindowsSize;
+			nudDefaultTTL.Value = objMTUSetting.DefaultTTL;
+			nudDefaultReceiveWindow.Value = objMTUSetting.DefaultReceiveWindow;
+			nudDefaultSendWindow.Value = objMTUSetting.DefaultSendWindow;
+			nudLargeBufferSize.Value = objMTUSetting.LargeBufferSize;
+			nudMidiumBufferSize.Value = objMTUSetting.MediumBufferSize;
+			nudSmallBufferSize.Value = objMTUSetting.SmallBufferSize;
+			nudSmallMediumLarge.Value = objMTUSetting.SmallMediumLarge;
 			// A value the dialog cannot represent falls back to the marked standard: 0x10 here.
 			switch (objMTUSetting.TransmitWorker) {
 				case 0x20:
@@ -1026,10 +1026,10 @@ namespace xtune
 					rdoDNSCacheTime_day.Checked = false;
 					rdoDNSCacheTime_week.Checked = false;
 					rdoDNSCacheTime_custom.Checked = true;
-					nudDNSCacheTime.Value = (decimal) objMTUSetting.DNSCacheTime;
+					nudDNSCacheTime.Value = objMTUSetting.DNSCacheTime;
 					break;
 			}
-			nudMaxConnections.Value = (decimal) objMTUSetting.MaxConnections;
+			nudMaxConnections.Value = objMTUSetting.MaxConnections;
 		}
 		private void frmInetSetting_Load(object sender, System.EventArgs e)
 		{

@@ -253,8 +253,8 @@ namespace xtune
 			chkLinkResolveIgnoreLinkInfo.Checked = objSystemSetting.LinkResolveIgnoreLinkInfo == 1;
 			chkDisablePagingExecutive.Checked = objSystemSetting.DisablePagingExecutive == 1;
 			chkBootOptimizeFunction.Checked = objSystemSetting.BootOptimizeFunction == "Y";
-			nudSecondLevelDataCache.Value = (decimal) objSystemSetting.SecondLevelDataCache;
-			nudIoPageLockLimit.Value = (decimal) objSystemSetting.IoPageLockLimit;
+			nudSecondLevelDataCache.Value = objSystemSetting.SecondLevelDataCache;
+			nudIoPageLockLimit.Value = objSystemSetting.IoPageLockLimit;
 		}
 
 		private void frmSystemSetting_Load(object sender, System.EventArgs e)
