@@ -109,26 +109,17 @@ namespace SystemLib {
 							RegistryKey _reg = Registry.LocalMachine.OpenSubKey(@"System\CurrentControlSet\Services\VxD\MSTCP",false);
 							if (_reg != null) {
 	//My Computer.LOCAL_MACHINE.System.CurrentControlSet.Services.VxD.MSTCP [key]				
-								string _val1 = _reg.GetValue("MaxMTU" , "1500").ToString();
-								this.MaxMTU = int.Parse(_val1);
-								string _val2 = _reg.GetValue("DefaultRcvWindow" , 8192).ToString();
-								this.DefaultReceiveWindow = int.Parse(_val2);
-								string _val3 = _reg.GetValue("TCPWindowsSize" , 8760).ToString();
-								this.TCPWindowsSize = int.Parse(_val3);
-								string _val4 = _reg.GetValue("DefaultTTL" , 128 ).ToString();
-								this.DefaultTTL = int.Parse(_val4);
-								string _val5 = _reg.GetValue("PMTUDiscovery" , 1 ).ToString();
-								this.PMTUDiscovery = int.Parse(_val5);
-								string _val6 = _reg.GetValue("PMTUBlackHoleDetect" , 0 ).ToString();
-								this.PMTUBHDetect = int.Parse(_val6);
+								this.MaxMTU = int.Parse(_reg.GetValue("MaxMTU" , "1500").ToString());
+								this.DefaultReceiveWindow = int.Parse(_reg.GetValue("DefaultRcvWindow" , 8192).ToString());
+								this.TCPWindowsSize = int.Parse(_reg.GetValue("TCPWindowsSize" , 8760).ToString());
+								this.DefaultTTL = int.Parse(_reg.GetValue("DefaultTTL" , 128 ).ToString());
+								this.PMTUDiscovery = int.Parse(_reg.GetValue("PMTUDiscovery" , 1 ).ToString());
+								this.PMTUBHDetect = int.Parse(_reg.GetValue("PMTUBlackHoleDetect" , 0 ).ToString());
 								// If the value is absent, the property becomes 3. The field
 								// initializer of 1 is not used here.
-								string _val7 = _reg.GetValue("Size/Small/Medium/Large" , 3 ).ToString();
-								this.SmallMediumLarge = int.Parse(_val7);
-								string _val8 = _reg.GetValue("SackOpts" , 1 ).ToString();
-								this.SackOpts = int.Parse(_val8);
-								string _val9 = _reg.GetValue("Tcp1323Opts" , 0 ).ToString();
-								this.Tcp1323Opts = int.Parse(_val9);
+								this.SmallMediumLarge = int.Parse(_reg.GetValue("Size/Small/Medium/Large" , 3 ).ToString());
+								this.SackOpts = int.Parse(_reg.GetValue("SackOpts" , 1 ).ToString());
+								this.Tcp1323Opts = int.Parse(_reg.GetValue("Tcp1323Opts" , 0 ).ToString());
 								// MaxDupAcks is cast, not parsed. The read only succeeds if the
 								// value is stored as a DWORD, which is how SetSetting writes it
 								// (as an int, not a string). If it is stored as a string, an
@@ -141,8 +132,7 @@ namespace SystemLib {
 							if (_reg2 != null) {
 								// A missing value falls back to 4, which matches the field
 								// initializer.
-								string _val10 = _reg2.GetValue("MaxConnectionsPerServer" , 4).ToString();
-								this.MaxConnections = int.Parse(_val10);
+								this.MaxConnections = int.Parse(_reg2.GetValue("MaxConnectionsPerServer" , 4).ToString());
 								_reg2.Close();
 							}
 							break;
@@ -288,8 +278,7 @@ namespace SystemLib {
 								// (20 + 20), so an MTU of 1500 gives a DefaultMSS of 1460.
 								// SetDefault deletes DefaultMSS together with MaxMTU, so the two
 								// values stay paired.
-								int dmss = this.MaxMTU - 40;
-								_reg11.SetValue("DefaultMSS", dmss.ToString());
+								_reg11.SetValue("DefaultMSS", (this.MaxMTU - 40).ToString());
 								_reg11.SetValue("DefaultRcvWindow",this.DefaultReceiveWindow.ToString());
 								_reg11.SetValue("TCPWindowsSize", this.TCPWindowsSize.ToString());
 								_reg11.SetValue("DefaultTTL", this.DefaultTTL.ToString());
