@@ -50,7 +50,7 @@ namespace SystemLib
                                 // Only the first byte of the value is used as the percentage, so
                                 // the result stays within 0 to 255.
                                 byte[] valCPUUsage = (byte[])keyStatData.GetValue(@"KERNEL\CPUUsage");
-                                valProcessorTime = Int32.Parse(valCPUUsage[0].ToString());
+                                valProcessorTime = valCPUUsage[0];
                                 keyStatData.Close();
                             }
                             if (keyKernel != null)
