@@ -69,7 +69,7 @@ namespace SystemLib
 			SHAddToRecentDocs((uint)ShellAddRecentDocsFlags.SHARD_PIDL, IntPtr.Zero);
 		}
 
-		private void EmpryRecycle()
+		private void EmptyRecycle()
 		{
 			// An empty root path targets the recycle bins of all drives; the flags suppress the
 			// prompt, progress window and sound.
@@ -162,7 +162,7 @@ namespace SystemLib
 				}
 				if (valEmptyRecycle == 1)
 				{
-					EmpryRecycle();
+					EmptyRecycle();
 				}
 				if (valDelIEHistory == 1)
 				{
