@@ -11,7 +11,7 @@ namespace xtune.Tests
 {
 	static class Helpers
 	{
-		public static readonly string ConfigPath = Path.Combine(Path.GetDirectoryName(typeof(ApplicationSettings).Assembly.Location), "xtune.exe.config");
+		public static readonly string ConfigPath = Path.Combine(Path.GetDirectoryName(typeof(ApplicationSettings).Assembly.Location), ApplicationSettings.CONFPATH);
 
 		/// <summary>
 		/// Runs body and puts back the xtune.exe.config that SaveSettings rewrites.
